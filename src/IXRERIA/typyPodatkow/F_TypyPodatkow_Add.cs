@@ -196,7 +196,7 @@ namespace TellaTra
                 this.chbSumowac.DataBindings.Add("Checked", this.bs, "Sumowac", true, DataSourceUpdateMode.OnPropertyChanged);
                 this.tbUzytkownik.DataBindings.Add("Text", this.bs, "Uzytkownik");
                 this.tbAktualizacja.DataBindings.Add("Text", this.bs, "Aktualizacja");
-                if (_symbol.Length == 0)
+                if (String.IsNullOrEmpty(_symbol))
                 {
                     bs.AddNew();
                     drv = (DataRowView)bs.Current;
