@@ -137,7 +137,7 @@ namespace PIT1129
 
 		public bool ShouldSerializePESEL()
 		{
-			return !string.IsNullOrEmpty(PESEL) && string.IsNullOrEmpty(NIP);
+			return !string.IsNullOrEmpty(PESEL);
 		}
 
 		[XmlElement(Namespace = "http://crd.gov.pl/xml/schematy/dziedzinowe/mf/2022/03/15/eD/DefinicjeTypy/")]
@@ -164,11 +164,12 @@ namespace PIT1129
 
 		public bool ShouldSerializePESEL()
 		{
-			return !string.IsNullOrEmpty(PESEL) && string.IsNullOrEmpty(NIP);
+			return !string.IsNullOrEmpty(PESEL);
 		}
 
 		public string ImiePierwsze { get; set; }
 		public string Nazwisko { get; set; }
+		[XmlElement(DataType = "date")]
 		public DateTime DataUrodzenia { get; set; }
 
 		public TNrId NrId { get; set; }
