@@ -172,6 +172,7 @@ namespace TellaTra
       XmlSerializer ser;
       DataRowView rw;
       bool saved;
+      bool errShown = false;
       try
       { DataTable dtDekl = new DataTable();
         if (bs.Count > 0)
@@ -306,8 +307,9 @@ namespace TellaTra
                   if (saved) break;
                 }
                 catch (Exception ex)
-                { gnMsgBox.MsgBox.Show("Błąd: "+ex.Message + (ex.InnerException!=null?"\nSzczegóły:"+ex.InnerException.Message:string.Empty));
-                  break;
+                { if (!errShown) gnMsgBox.MsgBox.Show("Błąd: "+ex.Message + (ex.InnerException!=null?"\nSzczegóły:"+ex.InnerException.Message:string.Empty));
+                  errShown = true;
+                  continue;
                 }
               }
             }
