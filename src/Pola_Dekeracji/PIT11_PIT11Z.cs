@@ -236,7 +236,7 @@ namespace PIT1127
         public string NIP { get; set; }
         public bool ShouldSerializeNIP() { return string.IsNullOrEmpty(PESEL) && !string.IsNullOrEmpty(NIP); }
         public string PESEL { get; set; }
-        public bool ShouldSerializePESEL() { return !string.IsNullOrEmpty(PESEL) && string.IsNullOrEmpty(NIP); }
+        public bool ShouldSerializePESEL() { return !string.IsNullOrEmpty(PESEL); }
         public string ImiePierwsze { get; set; }
         public string Nazwisko { get; set; }
         [XmlElement(DataType = "date")]
