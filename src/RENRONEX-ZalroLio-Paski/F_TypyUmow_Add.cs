@@ -183,7 +183,7 @@ namespace TellaTra
                 tbUzytkownik.DataBindings.Add("Text", bs, "Uzytkownik");
                 tbAktualizacja.DataBindings.Add("Text", bs, "Aktualizacja");
 
-                if (_symbol.Length == 0) //nowe
+                if (string.IsNullOrEmpty(_symbol)) //nowe
                 {
                     bs.AddNew();
                     drv = (System.Data.DataRowView)bs.Current;
