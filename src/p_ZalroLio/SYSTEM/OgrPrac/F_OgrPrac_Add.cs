@@ -75,6 +75,14 @@ namespace TellaTra
                     {
                         CommonInfo.SQLErrorHandlerMsg(SQLerr);
                     }
+                    catch (FormatException err)
+                    {
+                        MessageBox.Show(err.Message, "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
+                    catch (OverflowException err)
+                    {
+                        MessageBox.Show(err.Message, "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
                 }
             }
             else
