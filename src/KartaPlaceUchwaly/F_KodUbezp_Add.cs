@@ -139,7 +139,7 @@ namespace TellaTra
                 tbNazwa.MaxLength = dt.Columns["Nazwa"].MaxLength;
                 tbUzytkownik.DataBindings.Add("Text", bs, "Uzytkownik");
                 tbAktualizacja.DataBindings.Add("Text", bs, "Aktualizacja");
-                if (_symbol.Length == 0)
+                if (string.IsNullOrEmpty(_symbol))
                 {
                     bs.AddNew();
                     drv = (DataRowView)bs.Current;

@@ -177,7 +177,7 @@ namespace TorsaTec
                 tbUzytkownik.DataBindings.Add("Text", bs, "Uzytkownik");
                 tbAktualizacja.DataBindings.Add("Text", bs, "Aktualizacja");
                 
-                if (_symbol.Length == 0)
+                if (string.IsNullOrEmpty(_symbol))
                 {
                     bs.AddNew();
                     drv = (DataRowView)bs.Current;

@@ -208,7 +208,7 @@ namespace TellaTra
 
 
 				// tryb pracy zależny od przekazanego symbolu (jeżeli symbol jest pusty - jest to nowy bank)
-				if (_symbol.Length == 0)	// Dodajemy nowy bank do tabeli
+				if (string.IsNullOrEmpty(_symbol))	// Dodajemy nowy bank do tabeli
 				{
 					// Dodawanie w trybie dodawanie nowego banku
 					bs.AddNew();

@@ -201,7 +201,7 @@ namespace TellaTra
                 this.tbUzytkownik.DataBindings.Add("Text", this.bs, "Uzytkownik");
                 this.tbAktualizacja.DataBindings.Add("Text", this.bs, "Aktualizacja");
 
-                if (_symbol.Length == 0)
+                if (string.IsNullOrEmpty(_symbol))
                 {
                     this.bs.AddNew();
                     this.drv = (DataRowView)this.bs.Current;

@@ -150,7 +150,7 @@ namespace TellaTra
                 tbNazwa.MaxLength = this.dt.Columns["Nazwa"].MaxLength;
                 this.tbUzytkownik.DataBindings.Add("Text", this.bs, "Uzytkownik");
                 this.tbAktualizacja.DataBindings.Add("Text", this.bs, "Aktualizacja");
-                if (this._symbol.Length == 0)
+                if (string.IsNullOrEmpty(this._symbol))
                 {
                     bs.AddNew();
                     drv = (DataRowView)bs.Current;

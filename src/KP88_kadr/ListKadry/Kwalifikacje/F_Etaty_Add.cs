@@ -76,7 +76,7 @@ namespace TellaTra
             try
             {
                 SqlCommand sc = new SqlCommand(@"select Symbol, Nazwa, Licznik, Mianownik, Aktualizacja, Uzytkownik from kdsEtaty WHERE Symbol=@Symbol", CommonInfo.Conn);
-                sc.Parameters.AddWithValue("@Symbol", _symbol);
+                sc.Parameters.AddWithValue("@Symbol", _symbol ?? string.Empty);
                 da = new SqlDataAdapter(sc);
                 da.MissingSchemaAction = MissingSchemaAction.AddWithKey;
                 SqlCommand insertCommand = new SqlCommand(@"INSERT INTO kdsEtaty
@@ -182,7 +182,7 @@ namespace TellaTra
                 tbUzytkownik.DataBindings.Add("Text", bs, "Uzytkownik");
                 tbAktualizacja.DataBindings.Add("Text", bs, "Aktualizacja");
 
-                if (_symbol.Length == 0)
+                if (string.IsNullOrEmpty(_symbol))
                 {
                     bs.AddNew();
                     drv = (DataRowView)bs.Current;

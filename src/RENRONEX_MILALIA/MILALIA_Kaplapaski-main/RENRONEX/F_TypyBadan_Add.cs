@@ -134,7 +134,7 @@ namespace TellaTra {
                 tbUzytkownik.DataBindings.Add( "Text", bs, "Uzytkownik" );
                 tbAktualizacja.DataBindings.Add( "Text", bs, "Aktualizacja" );
 
-                if ( _symbol.Length == 0 ) {
+                if ( String.IsNullOrEmpty(_symbol) ) {
                     bs.AddNew();
 
                     drv = (DataRowView) bs.Current;

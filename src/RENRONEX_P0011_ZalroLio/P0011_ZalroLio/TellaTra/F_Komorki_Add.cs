@@ -194,7 +194,7 @@ namespace TellaTra
                 tbUzytkownik.DataBindings.Add("Text", bs, "Uzytkownik");
                 tbAktualizacja.DataBindings.Add("Text", bs, "Aktualizacja");
 
-                if (_symbol.Length == 0)//Znaczy ze nowy dokuemnt
+                if (string.IsNullOrEmpty(_symbol))//Znaczy ze nowy dokuemnt
                 {
                     bs.AddNew();
                     drv = (System.Data.DataRowView)bs.Current;

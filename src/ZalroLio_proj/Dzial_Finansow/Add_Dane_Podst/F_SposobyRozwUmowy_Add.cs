@@ -116,7 +116,7 @@ namespace TellaTra
                 System.Data.SqlClient.SqlCommand selcmd = new System.Data.SqlClient.SqlCommand(
                     @"select Symbol, Nazwa, Typ, KodZUS, PodstZUS, Aktualizacja, Uzytkownik from kdsSposobyRozwiazaniaUmowy WHERE Symbol=@Symbol"
                     , CommonInfo.Conn);
-                selcmd.Parameters.AddWithValue("@Symbol", _symbol);
+                selcmd.Parameters.AddWithValue("@Symbol", _symbol ?? string.Empty);
                 da = new System.Data.SqlClient.SqlDataAdapter(selcmd);
                 da.MissingSchemaAction = System.Data.MissingSchemaAction.AddWithKey;
 
@@ -242,7 +242,7 @@ namespace TellaTra
                 tbUzytkownik.DataBindings.Add("Text", bs, "Uzytkownik");
                 tbAktualizacja.DataBindings.Add("Text", bs, "Aktualizacja");
 
-                if (_symbol.Length == 0)
+                if (string.IsNullOrEmpty(_symbol))
                 {
                     bs.AddNew();
                     drv = (DataRowView)bs.Current;
