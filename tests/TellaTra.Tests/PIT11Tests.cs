@@ -140,11 +140,36 @@ namespace TellaTra.Tests
                 Assert.Equal("TELLATRA SP. Z O.O.", Wartosc(doc, "PelnaNazwa"));
                 Assert.Equal(pesel[1], Wartosc(doc, "PESEL"));
                 Assert.Equal("NOWAK", Wartosc(doc, "Nazwisko"));
+                Assert.Equal("1985-03-12", Wartosc(doc, "DataUrodzenia"));
                 Assert.Equal("58350.50", Wartosc(doc, "P_29"));
                 Assert.Equal("4210.00", Wartosc(doc, "P_31"));
                 Assert.DoesNotContain("ZIELIŃSKI", (string)b["Zawartosc"]);
                 form.Close();
             });
+        }
+
+        // Nowsza deklaracja bez treści nie ukrywa PIT-11 osób, a błąd pokazuje się raz.
+        [Fact]
+        public void DeklaracjaBezTresciNieUkrywaPIT11()
+        {
+            Program.Run(() => Sql("INSERT INTO tblDeklaracje (Modul, JK, Typ, Okres, Wersja, Status, DataW, RefID) " +
+                                  "VALUES ('RENRONEX-ZALROLIO', 1, 'PIT-11', 2021, 27, 200, '2099-01-01', 'PIT11-PUSTA')"));
+            try
+            {
+                string[] pesel = Wstaw(4, 2021);
+                var form = Program.Menu<F_PL_WysylkaPIT11>("miWysylkaPIT11");
+                Program.Run(() =>
+                {
+                    Program.Pole<Control>(form, "tbRok").Text = "2021";
+                    Program.ZDialogiem(form.LoadData, Program.Odpowiedz(DialogResult.OK));
+                    Assert.Equal("PIT11-4-A", Wiersz(form, pesel[0])["RefID"]);
+                    form.Close();
+                });
+            }
+            finally
+            {
+                Program.Run(() => Sql("DELETE FROM tblDeklaracje WHERE RefID='PIT11-PUSTA'"));
+            }
         }
 
         [Fact]

@@ -222,6 +222,8 @@ namespace TellaTra.Tests
                     P<TextBox>(f, "tbUz").Text = "Z4N";
                     Program.ZDialogiem(() => P<Button>(f, "btnJedn").PerformClick(), wybierz("Z4J2"));
                     Program.ZDialogiem(() => P<Button>(f, "btnKomorka").PerformClick(), wybierz("Z4K"));
+                    P<TextBox>(f, "tbLista").Text = "40000";
+                    Program.ZDialogiem(() => P<Button>(f, "btnSave").PerformClick(), Program.Odpowiedz(DialogResult.OK));
                     P<TextBox>(f, "tbLista").Text = "12";
                     P<Button>(f, "btnSave").PerformClick();
                     return true;
