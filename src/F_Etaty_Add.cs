@@ -232,12 +232,12 @@ namespace TellaTra
         {
             e.Handled = false;
             AcceleratorKey aKey = new AcceleratorKey(e.KeyData);
-            Accelerators aGlobal = Accelerators.Unspecified;
+            Accelerators accel = Accelerators.Unspecified;
 
             if (Parametry.accelHash.ContainsKey(aKey))
             {
-                aGlobal = (Accelerators)Parametry.accelHash[e.KeyData];
-                switch (aGlobal)
+                accel = (Accelerators)Parametry.accelHash[e.KeyData];
+                switch (accel)
                 {
                     case Accelerators.Exit:
                         this.Close();

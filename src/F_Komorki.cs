@@ -219,13 +219,13 @@ namespace TellaTra
 			AcceleratorKey key = new AcceleratorKey(e.KeyData);
 
 			// Valid form accelerator from the form
-			Accelerators predicted = Accelerators.Unspecified;
+			Accelerators accel = Accelerators.Unspecified;
 
 			// Check if key if it's a form accelerator
 			if (Parametry.accelHash.ContainsKey(key))
 			{
-				predicted = (Accelerators)Parametry.accelHash[e.KeyData];
-				switch (predicted)
+				accel = (Accelerators)Parametry.accelHash[e.KeyData];
+				switch (accel)
 				{
 					case Accelerators.Exit:
 						this.Close();

@@ -171,13 +171,13 @@ namespace TellaTra
 		{
 			e.Handled = false;
 			AcceleratorKey key = new AcceleratorKey(e.KeyData);
-			Accelerators accelCoded = Accelerators.Unspecified;
+			Accelerators accel = Accelerators.Unspecified;
 
 			//objects level - ie outside any controls
 			if (Parametry.accelHash.ContainsKey(key))
 			{
-				accelCoded = (Accelerators)Parametry.accelHash[e.KeyData];
-				switch (accelCoded)
+				accel = (Accelerators)Parametry.accelHash[e.KeyData];
+				switch (accel)
 				{
 					case Accelerators.Exit:
 						this.Close();

@@ -299,11 +299,11 @@ namespace TellaTra
         {
             e.Handled = false;
             AcceleratorKey ack = new AcceleratorKey(e.KeyData);
-            Accelerators acv = Accelerators.Unspecified;
+            Accelerators accel = Accelerators.Unspecified;
             if (Parametry.accelHash.ContainsKey(ack))
             {
-                acv = (Accelerators)Parametry.accelHash[e.KeyData];
-                switch (acv)
+                accel = (Accelerators)Parametry.accelHash[e.KeyData];
+                switch (accel)
                 {
                     case Accelerators.Exit:
                         Close();

@@ -189,12 +189,12 @@ namespace TellaTra {
             e.Handled = false;
 
             AcceleratorKey accKey = new AcceleratorKey( e.KeyData );
-            Accelerators accelChoose = Accelerators.Unspecified;
+            Accelerators accel = Accelerators.Unspecified;
 
             if ( Parametry.accelHash.ContainsKey( accKey ) ) {
-                accelChoose = (Accelerators) Parametry.accelHash[ e.KeyData ];
+                accel = (Accelerators) Parametry.accelHash[ e.KeyData ];
 
-                switch ( accelChoose ) {
+                switch ( accel ) {
                     case Accelerators.Exit:  //Exit (close the form)
                         Close();
                         break;

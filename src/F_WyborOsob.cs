@@ -409,11 +409,11 @@ namespace TellaTra
         {
             e.Handled = false;
             AcceleratorKey myKey = new AcceleratorKey(e.KeyData);
-            Accelerators Action = Accelerators.Unspecified;
+            Accelerators accel = Accelerators.Unspecified;
             if (Parametry.accelHash.ContainsKey(myKey))
             {
-                Action = (Accelerators)Parametry.accelHash[e.KeyData];
-                switch (Action)
+                accel = (Accelerators)Parametry.accelHash[e.KeyData];
+                switch (accel)
                 {
                     case Accelerators.Exit:
                         this.Close();
