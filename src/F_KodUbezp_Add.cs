@@ -59,7 +59,7 @@ namespace TellaTra
             {
                 SqlCommand selCmd = new SqlCommand(
                     "select Symbol, Nazwa, Aktualizacja, Uzytkownik from kdsZusKodUbezp WHERE Symbol=@SymbolSel", CommonInfo.Conn);
-                selCmd.Parameters.AddWithValue("@SymbolSel", (object)_symbol ?? string.Empty);
+                selCmd.Parameters.AddWithValue("@SymbolSel", _symbol ?? string.Empty);
                 da = new SqlDataAdapter(selCmd);
                 
                 da.MissingSchemaAction = MissingSchemaAction.AddWithKey;

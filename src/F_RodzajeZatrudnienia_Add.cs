@@ -72,7 +72,7 @@ namespace TellaTra
             try
             {
                 SqlCommand cmd = new SqlCommand("select Symbol, Nazwa, Aktualizacja, Uzytkownik from kdsRodzajeZatrudnienia WHERE Symbol=@Symbol", CommonInfo.Conn);
-                cmd.Parameters.Add("@Symbol", SqlDbType.VarChar).Value = (object)_symbol ?? string.Empty;
+                cmd.Parameters.Add("@Symbol", SqlDbType.VarChar).Value = _symbol ?? string.Empty;
                 da = new SqlDataAdapter(cmd);
                 da.MissingSchemaAction = MissingSchemaAction.AddWithKey;
                 // Create the Insert Command

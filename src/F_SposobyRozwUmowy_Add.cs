@@ -341,7 +341,7 @@ namespace TellaTra
                 using (SqlCommand cmd = new SqlCommand("SELECT COUNT(*) FROM kdsSposobyRozwiazaniaUmowy where Symbol=@Symbol AND Symbol<>@SymbolOryg", CommonInfo.Conn))
                 {
                     cmd.Parameters.AddWithValue("@Symbol", tbSymbol.Text);
-                    cmd.Parameters.AddWithValue("@SymbolOryg", (object)_symbol ?? string.Empty);
+                    cmd.Parameters.AddWithValue("@SymbolOryg", _symbol ?? string.Empty);
                     bool otwarte = cmd.Connection.State == ConnectionState.Open;
                     if (!otwarte)
                         cmd.Connection.Open();

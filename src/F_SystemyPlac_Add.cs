@@ -46,8 +46,8 @@ namespace TellaTra
                 {
                     try
                     {
-                        this.drv["Uzytkownik"] = (object)gReGNETTools.CommonInfo.LoginName;
-                        this.drv["Aktualizacja"] = (object)DateTime.Now;
+                        this.drv["Uzytkownik"] = gReGNETTools.CommonInfo.LoginName;
+                        this.drv["Aktualizacja"] = DateTime.Now;
                         this.bs.EndEdit();
                         this.da.Update(this.dt);
                         this.DialogResult = DialogResult.OK;
@@ -65,75 +65,75 @@ namespace TellaTra
 
         private void OpenData()
         {
-            bool flag = false;
+            bool wczytano = false;
             try
             {
-                SqlCommand selectCommand = new SqlCommand(string.Format("select Symbol, Nazwa, Aktualizacja, Uzytkownik from kdsSystemyPlac WHERE Symbol='{0}'", (object)this._symbol), gReGNETTools.CommonInfo.Conn);
+                SqlCommand selectCommand = new SqlCommand(string.Format("select Symbol, Nazwa, Aktualizacja, Uzytkownik from kdsSystemyPlac WHERE Symbol='{0}'", this._symbol), gReGNETTools.CommonInfo.Conn);
                 this.da = new SqlDataAdapter(selectCommand);
                 this.da.MissingSchemaAction = MissingSchemaAction.AddWithKey;
-                SqlCommand sqlCommand1 = new SqlCommand("INSERT INTO kdsSystemyPlac\r\n                                                        (Symbol, Nazwa, Aktualizacja, Uzytkownik)\r\n                                                        VALUES\r\n                                                        (@Symbol, @Nazwa, @Aktualizacja, @Uzytkownik)", this.da.SelectCommand.Connection);
-                SqlCommand sqlCommand2 = new SqlCommand("UPDATE kdsSystemyPlac SET\r\n                                                        Symbol=@Symbol, Nazwa=@Nazwa, Aktualizacja=@Aktualizacja, Uzytkownik=@Uzytkownik\r\n                                                        WHERE Symbol=@SymbolOryg", this.da.SelectCommand.Connection);
-                string str1 = "Symbol";
-                sqlCommand1.Parameters.Add(new SqlParameter("@" + str1, SqlDbType.SmallInt));
-                sqlCommand1.Parameters["@" + str1].SourceVersion = DataRowVersion.Current;
-                sqlCommand1.Parameters["@" + str1].SourceColumn = str1;
-                string str2 = "Nazwa";
-                sqlCommand1.Parameters.Add(new SqlParameter("@" + str2, SqlDbType.VarChar));
-                sqlCommand1.Parameters["@" + str2].SourceVersion = DataRowVersion.Current;
-                sqlCommand1.Parameters["@" + str2].SourceColumn = str2;
-                string str3 = "Aktualizacja";
-                sqlCommand1.Parameters.Add(new SqlParameter("@" + str3, SqlDbType.DateTime));
-                sqlCommand1.Parameters["@" + str3].SourceVersion = DataRowVersion.Current;
-                sqlCommand1.Parameters["@" + str3].SourceColumn = str3;
-                string str4 = "Uzytkownik";
-                sqlCommand1.Parameters.Add(new SqlParameter("@" + str4, SqlDbType.NVarChar));
-                sqlCommand1.Parameters["@" + str4].SourceVersion = DataRowVersion.Current;
-                sqlCommand1.Parameters["@" + str4].SourceColumn = str4;
-                string str5 = "SymbolOryg";
-                sqlCommand2.Parameters.Add(new SqlParameter("@" + str5, SqlDbType.SmallInt));
-                sqlCommand2.Parameters["@" + str5].SourceVersion = DataRowVersion.Original;
-                sqlCommand2.Parameters["@" + str5].SourceColumn = "Symbol";
-                string str6 = "Symbol";
-                sqlCommand2.Parameters.Add(new SqlParameter("@" + str6, SqlDbType.SmallInt));
-                sqlCommand2.Parameters["@" + str6].SourceVersion = DataRowVersion.Current;
-                sqlCommand2.Parameters["@" + str6].SourceColumn = str6;
-                string str7 = "Nazwa";
-                sqlCommand2.Parameters.Add(new SqlParameter("@" + str7, SqlDbType.VarChar));
-                sqlCommand2.Parameters["@" + str7].SourceVersion = DataRowVersion.Current;
-                sqlCommand2.Parameters["@" + str7].SourceColumn = str7;
-                string str8 = "Aktualizacja";
-                sqlCommand2.Parameters.Add(new SqlParameter("@" + str8, SqlDbType.DateTime));
-                sqlCommand2.Parameters["@" + str8].SourceVersion = DataRowVersion.Current;
-                sqlCommand2.Parameters["@" + str8].SourceColumn = str8;
-                string str9 = "Uzytkownik";
-                sqlCommand2.Parameters.Add(new SqlParameter("@" + str9, SqlDbType.NVarChar));
-                sqlCommand2.Parameters["@" + str9].SourceVersion = DataRowVersion.Current;
-                sqlCommand2.Parameters["@" + str9].SourceColumn = str9;
-                this.da.InsertCommand = sqlCommand1;
-                this.da.UpdateCommand = sqlCommand2;
+                SqlCommand insertCommand = new SqlCommand("INSERT INTO kdsSystemyPlac\r\n                                                        (Symbol, Nazwa, Aktualizacja, Uzytkownik)\r\n                                                        VALUES\r\n                                                        (@Symbol, @Nazwa, @Aktualizacja, @Uzytkownik)", this.da.SelectCommand.Connection);
+                SqlCommand updateCommand = new SqlCommand("UPDATE kdsSystemyPlac SET\r\n                                                        Symbol=@Symbol, Nazwa=@Nazwa, Aktualizacja=@Aktualizacja, Uzytkownik=@Uzytkownik\r\n                                                        WHERE Symbol=@SymbolOryg", this.da.SelectCommand.Connection);
+                string Par_Name = "Symbol";
+                insertCommand.Parameters.Add(new SqlParameter("@" + Par_Name, SqlDbType.SmallInt));
+                insertCommand.Parameters["@" + Par_Name].SourceVersion = DataRowVersion.Current;
+                insertCommand.Parameters["@" + Par_Name].SourceColumn = Par_Name;
+                Par_Name = "Nazwa";
+                insertCommand.Parameters.Add(new SqlParameter("@" + Par_Name, SqlDbType.VarChar));
+                insertCommand.Parameters["@" + Par_Name].SourceVersion = DataRowVersion.Current;
+                insertCommand.Parameters["@" + Par_Name].SourceColumn = Par_Name;
+                Par_Name = "Aktualizacja";
+                insertCommand.Parameters.Add(new SqlParameter("@" + Par_Name, SqlDbType.DateTime));
+                insertCommand.Parameters["@" + Par_Name].SourceVersion = DataRowVersion.Current;
+                insertCommand.Parameters["@" + Par_Name].SourceColumn = Par_Name;
+                Par_Name = "Uzytkownik";
+                insertCommand.Parameters.Add(new SqlParameter("@" + Par_Name, SqlDbType.NVarChar));
+                insertCommand.Parameters["@" + Par_Name].SourceVersion = DataRowVersion.Current;
+                insertCommand.Parameters["@" + Par_Name].SourceColumn = Par_Name;
+                Par_Name = "SymbolOryg";
+                updateCommand.Parameters.Add(new SqlParameter("@" + Par_Name, SqlDbType.SmallInt));
+                updateCommand.Parameters["@" + Par_Name].SourceVersion = DataRowVersion.Original;
+                updateCommand.Parameters["@" + Par_Name].SourceColumn = "Symbol";
+                Par_Name = "Symbol";
+                updateCommand.Parameters.Add(new SqlParameter("@" + Par_Name, SqlDbType.SmallInt));
+                updateCommand.Parameters["@" + Par_Name].SourceVersion = DataRowVersion.Current;
+                updateCommand.Parameters["@" + Par_Name].SourceColumn = Par_Name;
+                Par_Name = "Nazwa";
+                updateCommand.Parameters.Add(new SqlParameter("@" + Par_Name, SqlDbType.VarChar));
+                updateCommand.Parameters["@" + Par_Name].SourceVersion = DataRowVersion.Current;
+                updateCommand.Parameters["@" + Par_Name].SourceColumn = Par_Name;
+                Par_Name = "Aktualizacja";
+                updateCommand.Parameters.Add(new SqlParameter("@" + Par_Name, SqlDbType.DateTime));
+                updateCommand.Parameters["@" + Par_Name].SourceVersion = DataRowVersion.Current;
+                updateCommand.Parameters["@" + Par_Name].SourceColumn = Par_Name;
+                Par_Name = "Uzytkownik";
+                updateCommand.Parameters.Add(new SqlParameter("@" + Par_Name, SqlDbType.NVarChar));
+                updateCommand.Parameters["@" + Par_Name].SourceVersion = DataRowVersion.Current;
+                updateCommand.Parameters["@" + Par_Name].SourceColumn = Par_Name;
+                this.da.InsertCommand = insertCommand;
+                this.da.UpdateCommand = updateCommand;
                 this.da.Fill(this.dt);
-                flag = true;
+                wczytano = true;
             }
             catch (Exception ex)
             {
-                int num = (int)MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
-            if (flag)
+            if (wczytano)
             {
-                this.bs.DataSource = (object)this.dt;
-                this.tbSymbol.DataBindings.Add("Text", (object)this.bs, "Symbol", true, DataSourceUpdateMode.OnPropertyChanged);
+                this.bs.DataSource = this.dt;
+                this.tbSymbol.DataBindings.Add("Text", this.bs, "Symbol", true, DataSourceUpdateMode.OnPropertyChanged);
                 this.tbSymbol.MaxLength = 4;
-                this.tbNazwa.DataBindings.Add("Text", (object)this.bs, "Nazwa", true, DataSourceUpdateMode.OnPropertyChanged);
+                this.tbNazwa.DataBindings.Add("Text", this.bs, "Nazwa", true, DataSourceUpdateMode.OnPropertyChanged);
                 this.tbNazwa.MaxLength = this.dt.Columns["Nazwa"].MaxLength;
-                this.tbUzytkownik.DataBindings.Add("Text", (object)this.bs, "Uzytkownik");
-                this.tbAktualizacja.DataBindings.Add("Text", (object)this.bs, "Aktualizacja");
-                if ((int)this._symbol == -1)
+                this.tbUzytkownik.DataBindings.Add("Text", this.bs, "Uzytkownik");
+                this.tbAktualizacja.DataBindings.Add("Text", this.bs, "Aktualizacja");
+                if (this._symbol == -1)
                 {
                     this.bs.AddNew();
                     this.drv = (DataRowView)this.bs.Current;
-                    this.drv["Symbol"] = (object)this.FindNew();
-                    this.drv["Uzytkownik"] = (object)gReGNETTools.CommonInfo.LoginName;
-                    this.drv["Aktualizacja"] = (object)DateTime.Now;
+                    this.drv["Symbol"] = this.FindNew();
+                    this.drv["Uzytkownik"] = gReGNETTools.CommonInfo.LoginName;
+                    this.drv["Aktualizacja"] = DateTime.Now;
                     this.bs.ResetBindings(false); // Mono nie odświeża kontrolek po ResetCurrentItem nowego wiersza
                 }
                 else
@@ -159,10 +159,9 @@ namespace TellaTra
         {
             e.Handled = false;
             gReGNETTools.AcceleratorKey key = new gReGNETTools.AcceleratorKey(e.KeyData);
-            gReGNETTools.Accelerators accelerators = gReGNETTools.Accelerators.Unspecified;
-            if (gReGNETTools.Parametry.accelHash.ContainsKey((object)key))
+            if (gReGNETTools.Parametry.accelHash.ContainsKey(key))
             {
-                switch ((gReGNETTools.Accelerators)gReGNETTools.Parametry.accelHash[(object)e.KeyData])
+                switch ((gReGNETTools.Accelerators)gReGNETTools.Parametry.accelHash[e.KeyData])
                 {
                     case gReGNETTools.Accelerators.Exit:
                         this.Close();

@@ -75,7 +75,7 @@ namespace TellaTra {
 				string selectString = "select Symbol, Nazwa, Aktualizacja, Uzytkownik from kdsWyksztTryb WHERE Symbol=@SymbolSel";
 				SqlCommand cmd = new SqlCommand(selectString, CommonInfo.Conn);
 				cmd.Parameters.Add(new SqlParameter("@SymbolSel", SqlDbType.VarChar));
-				cmd.Parameters["@SymbolSel"].Value = (object)_symbol ?? string.Empty;
+				cmd.Parameters["@SymbolSel"].Value = _symbol ?? string.Empty;
 
 				da = new SqlDataAdapter(cmd);
 				da.MissingSchemaAction = MissingSchemaAction.AddWithKey;

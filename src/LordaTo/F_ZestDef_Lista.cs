@@ -49,7 +49,7 @@ namespace LordaTo
                     CommonInfo.CurrentIDContext);
 
                 SqlCommand select = new SqlCommand(TempSql, CommonInfo.Conn);
-                select.Parameters.Add("@NazwaMod", SqlDbType.VarChar).Value = (object)CommonInfo.ModuleName ?? string.Empty;
+                select.Parameters.Add("@NazwaMod", SqlDbType.VarChar).Value = CommonInfo.ModuleName ?? string.Empty;
                 da = new SqlDataAdapter(select);
                 da.MissingSchemaAction = MissingSchemaAction.AddWithKey;
                 SqlCommand del = new SqlCommand("DELETE FROM fktKwerendy WHERE Lp=@Lp",
@@ -346,9 +346,9 @@ namespace LordaTo
                 sqlCom = "SELECT Lp FROM fktKwerendy WHERE NazwaMod=@NazwaMod AND JK=@JK AND Nazwa=@Nazwa";
                 using (var cmdFind = new SqlCommand(sqlCom, CommonInfo.Conn))
                 {
-                    cmdFind.Parameters.Add("@NazwaMod", SqlDbType.VarChar).Value = (object)xml.NazwaModulu ?? string.Empty;
+                    cmdFind.Parameters.Add("@NazwaMod", SqlDbType.VarChar).Value = xml.NazwaModulu ?? string.Empty;
                     cmdFind.Parameters.Add("@JK", SqlDbType.SmallInt).Value = (xml.JK > 0 ? Convert.ToInt16(CommonInfo.CurrentIDContext) : -1);
-                    cmdFind.Parameters.Add("@Nazwa", SqlDbType.VarChar).Value = (object)xml.NazwaZestawienia ?? string.Empty;
+                    cmdFind.Parameters.Add("@Nazwa", SqlDbType.VarChar).Value = xml.NazwaZestawienia ?? string.Empty;
                     tempID = Convert.ToInt32(cmdFind.ExecuteScalar());
                 }
                 if (tempID > 0)
