@@ -309,7 +309,6 @@ namespace TellaTra
                 catch (Exception ex)
                 { if (!errShown) gnMsgBox.MsgBox.Show("Błąd: "+ex.Message + (ex.InnerException!=null?"\nSzczegóły:"+ex.InnerException.Message:string.Empty));
                   errShown = true;
-                  continue;
                 }
               }
             }
