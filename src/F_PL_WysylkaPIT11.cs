@@ -120,6 +120,7 @@ namespace TellaTra
           wersja = 27;
           break;
         case 2022:
+        default:
           wersja = 29;
           break;
       }

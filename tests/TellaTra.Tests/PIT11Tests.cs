@@ -116,6 +116,7 @@ namespace TellaTra.Tests
         [Theory]
         [InlineData(2021)]
         [InlineData(2022)]
+        [InlineData(2025)]
         public void ListaOsobZPIT11ZaRok(int rok)
         {
             string[] pesel = Wstaw(rok - 2020, rok);
