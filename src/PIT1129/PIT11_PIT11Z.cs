@@ -23,6 +23,7 @@ namespace PIT1129
 			Naglowek = new TNaglowek();
 			Naglowek.KodFormularza = new KodFormularza
 			{
+				kodSystemowy = "PIT-11Z (29)",
 				wersjaSchemy = "2-0E",
 				rodzajZobowiazania = "Z",
 				Value = "PIT-11Z"

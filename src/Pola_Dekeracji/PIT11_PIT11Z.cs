@@ -24,7 +24,7 @@ namespace PIT1127
         public DeklaracjaZ()
         {
             Naglowek = new TNaglowek();
-            Naglowek.KodFormularza = new KodFormularza() { wersjaSchemy = "2-0E", rodzajZobowiazania = "Z", Value = "PIT-11Z" };
+            Naglowek.KodFormularza = new KodFormularza() { kodSystemowy = "PIT-11Z (27)", wersjaSchemy = "2-0E", rodzajZobowiazania = "Z", Value = "PIT-11Z" };
             Naglowek.KodUrzedu = "0000";
         }
         public TNaglowek Naglowek { get; set; }
